@@ -1,0 +1,4 @@
+namespace Update
+{
+    public delegate void UpdateState();
+}

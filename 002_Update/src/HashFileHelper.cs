@@ -1,0 +1,26 @@
+using System;
+using System.Security.Cryptography;
+using System.IO;
+
+namespace Update
+{
+    public class HashFileHelper
+    {
+        public static byte[] GetHashFileByte(string fileName)
+        {
+            if (!File.Exists(fileName))
+                return null;
+
+            byte[] fileBytes = File.ReadAllBytes(fileName);
+            MD5 md5 = MD5.Create();
+            return md5.ComputeHash(fileBytes);
+        }
+
+        public static string GetHashFileString(string fileName)
+        {
+            byte[] result = GetHashFileByte(fileName);
+            return BitConverter.ToString(result, 0, result.Length);
+        }
+
+    }
+}

@@ -15,7 +15,7 @@ namespace Update
          SoftUpdate app = new SoftUpdate();
         public string PathURL;
         //XML文件路径
-        string XMLURL = "";
+        string XMLURL = System.Configuration.ConfigurationManager.AppSettings["XMLURL"];
         //版本文件旧版本号（获取修改后的版本号）
         string oldVerson = "";
         //软件名称

@@ -10,6 +10,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.InteropServices;
+using Business;
 
 namespace Update
 {

@@ -1,0 +1,9 @@
+namespace DataAccess
+{
+    public class PlanData : TableData
+    {
+        public PlanData() : base("planinfo")
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace DataAccess
+{
+    public class SyncMonitorFolderIDData : TableData
+    {
+        public SyncMonitorFolderIDData() : base("monitorfolderid")
+        {
+        }
+    }
+}

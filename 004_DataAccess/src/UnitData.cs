@@ -1,0 +1,9 @@
+namespace DataAccess
+{
+    public class UnitData : TableData
+    {
+        public UnitData() : base("unitinfo")
+        {
+        }
+    }
+}

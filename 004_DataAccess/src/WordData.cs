@@ -1,0 +1,9 @@
+namespace DataAccess
+{
+    public class WordData : TableData
+    {
+        public WordData() : base("wordinfo")
+        {
+        }
+    }
+}

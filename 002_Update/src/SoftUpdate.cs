@@ -34,7 +34,7 @@ namespace Update
             {
                 softName = soft.Attributes["Name"].Value.ToLower();
                 verson = soft["Verson"].InnerText;
-                downLoad = soft["DownLoad"].InnerText;
+                downLoad = new Uri(new Uri(xmlUrl), soft["DownLoad"].InnerText).AbsoluteUri;
             }
         }
 

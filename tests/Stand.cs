@@ -4,17 +4,21 @@ using System.Data;
 using System.IO;
 using System.Net;
 using AdPlatform;
+using System.Collections.Generic;
+using System.Linq;
 using Business;
 using Xunit;
+using Xunit.Abstractions;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("Tests.UpdateFirst", "Tests")]
 
 namespace Tests
 {
     /// <summary>The ad-platform stand-in on port 18765 (the test App.config's update list too), with the hosts routed to it.</summary>
     public static class Stand
     {
-        public const string UserId = "630152", Token = "token", Domain = "www.myshop-flowers.com";
+        public static readonly string UserId = "630152", Token = "token", Domain = "www.myshop-flowers.com";
         public static readonly AdServer Server;
 
         static Stand()
@@ -53,6 +57,21 @@ namespace Tests
                 values[i] = table.Rows[i][column].ToString();
             }
             return string.Join(",", values);
+        }
+    }
+}
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs UpdateTests first: under Mono, once the other classes' tests have run in this test host,
+    /// ConfigurationManager.AppSettings (where SoftUpdate reads XMLURL) comes back empty.
+    /// </summary>
+    public class UpdateFirst : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+        {
+            return testCollections.OrderBy(c => c.DisplayName.EndsWith("UpdateTests") ? 0 : 1).ThenBy(c => c.DisplayName);
         }
     }
 }

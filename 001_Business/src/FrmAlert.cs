@@ -6,7 +6,8 @@ namespace Business
 {
     /// <summary>
     /// A small notice that shows its text and closes itself after the given milliseconds,
-    /// so that ShowDialog returns by itself.
+    /// so that ShowDialog returns by itself. Shown with Show on a thread that has no message loop
+    /// (GolabMember's own thread), it runs one until it closes.
     /// </summary>
     public class FrmAlert : Form
     {
@@ -29,6 +30,10 @@ namespace Business
         {
             timer.Start();
             base.OnShown(e);
+            if (!Modal && !Application.MessageLoop)
+            {
+                Application.Run(this);
+            }
         }
 
         protected override void Dispose(bool disposing)

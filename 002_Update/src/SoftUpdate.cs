@@ -44,7 +44,8 @@ namespace Update
             get
             {
                 ReadList();
-                return ConfigurationManager.AppSettings[softName] != verson;
+                KeyValueConfigurationElement recorded = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings[softName];
+                return recorded == null || recorded.Value != verson;
             }
         }
 
@@ -72,7 +73,6 @@ namespace Update
             config.AppSettings.Settings.Remove(softName);
             config.AppSettings.Settings.Add(softName, verson);
             config.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
         }
     }
 }

@@ -1,0 +1,190 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using System.Windows.Forms;
+using Business;
+using Xunit;
+using static Tests.Stand;
+
+namespace Tests
+{
+    /// <summary>The Business layer's jobs against the ad-platform stand-in.</summary>
+    public class BusinessTests
+    {
+        CookieContainer cookie = new CookieContainer();
+        SyncClass sync = new SyncClass();
+
+        [Fact]
+        public void Pic_ReturnsTheCaptchaImage()
+        {
+            using (Image image = Image.FromStream(new LoginBLL().Pic()))
+            {
+                Assert.Equal(60, image.Width);
+            }
+        }
+
+        [Fact]
+        public void SyncWordinfo_FillsEmptyShowsAndBids_AsTheJsonPathDoes()
+        {
+            DataTable words = sync.SyncWordinfo(UserId, new ArrayList { "101" }, Token, cookie, NewDb());
+            Assert.Equal("301,302,303", Column(words, "winfoid"));
+            Assert.Equal("120,0,30", Column(words, "shows"));
+            Assert.Equal("1.50,1.20,3.00", Column(words, "bid"));
+
+            DataTable fromJson = sync.SyncWordInfoProcessingJson(new ArrayList { sync.SyncWordInfoJson(UserId, "101", Token, cookie), sync.SyncWordInfoJson(UserId, "102", Token, cookie) });
+            string user_db = NewDb();
+            new WordBLL().AddData(fromJson, user_db);
+            DataTable stored = new WordBLL().SelecteData(user_db);
+            Assert.Equal("301,302,303,304", Column(stored, "winfoid"));
+            Assert.Equal("120,0,30,45", Column(stored, "shows"));
+            Assert.Equal("1.50,1.20,3.00,0.90", Column(stored, "bid"));
+        }
+
+        [Fact]
+        public void SyncUserAcct_GivesBalanceAndTodaysSpend()
+        {
+            Assert.Equal(new ArrayList { "1520.50", "86.20" }, sync.SyncUserAcct(UserId, Token, cookie));
+        }
+
+        [Fact]
+        public void SyncSearchPrice_FeedsTheWordstats()
+        {
+            string user_db = SyncedDb();
+            DataTable stats = sync.SyncSearchPrice(UserId, PlanIds, Token, cookie);
+            Assert.Equal("0,0,1,0", Column(stats, "wordstat"));
+            stats.Rows[0]["wordstat"] = 2;
+            new LowpriceBLL().Updata_wordsta(stats, user_db);
+            Assert.Equal("301", Column(new SetinfoBLL().Sele_wordstat(user_db, 2), "winfoid"));
+            Assert.Equal("2,0,1,0", Column(new WordBLL().SelecteData(user_db), "wordstat"));
+        }
+
+        [Fact]
+        public void MonitorFolders_AndTheirKeywords_AreSynced()
+        {
+            string user_db = NewDb();
+            SyncMonitorFolderIDBLL folders = new SyncMonitorFolderIDBLL();
+            folders.AddData(UserId, Token, cookie, user_db);
+            Assert.Equal("重点词,观察词", Column(folders.SelecteData(user_db), "foldername"));
+
+            SyncMonitorFolderItemBLL items = new SyncMonitorFolderItemBLL();
+            items.AddData(UserId, Token, user_db, cookie, new ArrayList { "501", "502" });
+            Assert.Equal("301,303,304", Column(items.SelecteData(user_db), "winfoid"));
+            Assert.Equal("304", Column(items.Sele_folderid(user_db, "502"), "winfoid"));
+            items.DelData(user_db);
+            Assert.Equal(0, items.SelecteData(user_db).Rows.Count);
+        }
+
+        [Fact]
+        public void KeywordIdeas_AreStoredForAQuery_WithTheirRanks()
+        {
+            string user_db = NewDb();
+            SearchkeywordBLL ideas = new SearchkeywordBLL();
+            ideas.AddData(user_db, UserId, Token, "玫瑰", cookie);
+            Assert.Equal("玫瑰价格,玫瑰快递,玫瑰网上订购", Column(ideas.Selecte_wordsname(user_db), "wordsname"));
+            ideas.Update_rank(2, "玫瑰快递", user_db);
+            Assert.Equal("0,2,0", Column(ideas.SelecteData(user_db), "rank"));
+            ideas.DelData(user_db);
+            Assert.Equal(0, ideas.SelecteData(user_db).Rows.Count);
+        }
+
+        [Fact]
+        public void CommitPrice_MovesTheRank_OnThePreviewAndSearchPages()
+        {
+            SearchKeyword search = new SearchKeyword();
+            ChangePrice change = new ChangePrice();
+            try
+            {
+                Assert.Equal(0, search.BackSearch(1, 0, "鲜花", UserId, Token, Domain, cookie)[1]);
+                Assert.Equal(1, search.BackSearch(1, 1, "鲜花", UserId, Token, Domain, cookie)[1]);
+                Assert.True(change.CommitPrice("301", UserId, Token, "2.20", cookie));
+                Assert.Equal(2, search.BackSearch(1, 0, "鲜花", UserId, Token, Domain, cookie)[1]);
+                Assert.Equal(2, search.FrontSearch(0, 0, "鲜花", Domain)[1]);
+                Assert.Equal(0, search.FrontSearch(1, 1, "鲜花", Domain)[1]);
+                Assert.Equal(new ArrayList { "notusebrowse", 2, 3 }, search.AllFrontSearch(1, 0, "鲜花", Domain));
+                Assert.Equal(0, search.FrontSearch(1, 0, "鲜花", "www.nobody.com")[1]);
+            }
+            finally
+            {
+                change.CommitPrice("301", UserId, Token, "1.50", cookie);
+            }
+            Assert.Equal(1, search.FrontSearch(1, 1, "鲜花", Domain)[1]);
+            Assert.Contains("www.huadian-a.com", search.onlyFrontSearch("鲜花"));
+            Assert.Contains(Domain, search.onlyBackSearch("婚庆花艺", UserId, Token, Domain, cookie));
+        }
+
+        [Fact]
+        public void CommitPrice_IsFalseForAnUnknownKeyword()
+        {
+            Assert.False(new ChangePrice().CommitPrice("999", UserId, Token, "1.00", cookie));
+        }
+
+        [Fact]
+        public void ReportCentre_RefusesTheLicence_AndTakesTheChangeLog()
+        {
+            Assert.Null(sync.SyncUserinfo("630152", cookie));
+            sync.SyncChanginfo("630152", "3", "2026-12-18 10:00", "10:00", "1", cookie);
+            Assert.Equal("630152@3@2026-12-18 10:00@10:00@1", Server.Changes.Last());
+            Assert.False(sync.moblieBak("{\"status\":\"1\",\"errmsg\":\"\",\"data\":\"\"}"));
+            Assert.True(sync.moblieBak("{\"status\":\"0\",\"errmsg\":\"\",\"data\":\"\"}"));
+        }
+
+        [Fact]
+        public void Isleft_ReadsTheDigitAtPosition30()
+        {
+            SearchKeyword search = new SearchKeyword();
+            Assert.True(search.isleft("<table cellspacing=\"0\" id=\"3001\" class=\"ec_pp_f\">"));
+            Assert.False(search.isleft("<table cellspacing=\"0\" id=\"1\" class=\"result\">"));
+            Assert.False(search.isleft("<table>"));
+        }
+
+        [Fact]
+        public void CheckControl_KeepsParentsAndChildrenInStep()
+        {
+            TreeView tree = new TreeView { CheckBoxes = true };
+            TreeNode plan = tree.Nodes.Add("plan");
+            TreeNode unit1 = plan.Nodes.Add("unit1");
+            TreeNode unit2 = plan.Nodes.Add("unit2");
+            unit1.Checked = true;
+            TreeViewCheck.CheckControl(new TreeViewEventArgs(unit1, TreeViewAction.ByMouse));
+            Assert.True(plan.Checked);
+            unit1.Checked = false;
+            TreeViewCheck.CheckControl(new TreeViewEventArgs(unit1, TreeViewAction.ByMouse));
+            Assert.False(plan.Checked);
+            plan.Checked = true;
+            TreeViewCheck.CheckControl(new TreeViewEventArgs(plan, TreeViewAction.ByMouse));
+            Assert.True(unit1.Checked && unit2.Checked);
+        }
+
+        [Fact]
+        public void ShowInfo_ShowsANotice_AndCloseInfoClosesIt()
+        {
+            GolabMember.ShowInfo("同步中");
+            FrmAlert alert = null;
+            for (int i = 0; i < 100 && alert == null; i++)
+            {
+                Thread.Sleep(50);
+                alert = Application.OpenForms.OfType<FrmAlert>().FirstOrDefault();
+            }
+            Assert.NotNull(alert);
+            Assert.Equal("同步中", alert.Controls[0].Text);
+            GolabMember.CloseInfo();
+            for (int i = 0; i < 40 && !alert.IsDisposed; i++)
+            {
+                Thread.Sleep(50);
+            }
+            Assert.True(alert.IsDisposed);
+        }
+
+        [Fact]
+        public void Alert_ShowDialogReturnsByItself()
+        {
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            new FrmAlert("出现网络异常", 300).ShowDialog();
+            Assert.InRange(watch.ElapsedMilliseconds, 250, 5000);
+        }
+    }
+}

@@ -146,12 +146,12 @@ namespace AdPlatform
                     JArray ideas = new JArray(account["ideaSuffixes"].Select(s => new JObject { { "word", word + s } }));
                     return Ok(new JObject { { "query", word }, { "group", new JArray(new JObject { { "resultitem", ideas } }) } });
                 case "MOD/keyword":
-                    JObject found = WordRows().FirstOrDefault(w => (string)w["winfoid"] == (string)param["winfoid"][0]);
+                    JToken found = account["words"].FirstOrDefault(w => (string)w["winfoid"] == (string)param["winfoid"][0]);
                     if (found == null)
                     {
                         return new JObject { { "status", 400 }, { "errorCode", new JObject { { "code", 1001 }, { "message", "no such keyword" } } } };
                     }
-                    ((JObject)account["words"].First(w => (string)w["winfoid"] == (string)found["winfoid"]))["bid"] = (string)param["items"]["bid"];
+                    found["bid"] = (string)param["items"]["bid"];
                     return Ok(new JObject { { "winfoid", found["winfoid"] } });
                 default:
                     return new JObject { { "status", 404 } };

@@ -33,8 +33,12 @@ namespace Winista.Text.HtmlParser
             NodeList list = new NodeList();
             foreach (HtmlNode node in document.DocumentNode.Descendants())
             {
+                if (node.NodeType != HtmlNodeType.Element)
+                {
+                    continue;
+                }
                 TagNode tag = new TagNode(node);
-                if (node.NodeType == HtmlNodeType.Element && filter.Accept(tag))
+                if (filter.Accept(tag))
                 {
                     list.Add(tag);
                 }

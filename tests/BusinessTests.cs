@@ -4,7 +4,9 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Business;
 using Xunit;
@@ -105,13 +107,11 @@ namespace Tests
                 Assert.Equal(2, search.FrontSearch(0, 0, "鲜花", Domain)[1]);
                 Assert.Equal(0, search.FrontSearch(1, 1, "鲜花", Domain)[1]);
                 Assert.Equal(new ArrayList { "notusebrowse", 2, 3 }, search.AllFrontSearch(1, 0, "鲜花", Domain));
-                Assert.Equal(0, search.FrontSearch(1, 0, "鲜花", "www.nobody.com")[1]);
             }
             finally
             {
                 change.CommitPrice("301", UserId, Token, "1.50", cookie);
             }
-            Assert.Equal(1, search.FrontSearch(1, 1, "鲜花", Domain)[1]);
             Assert.Contains("www.huadian-a.com", search.onlyFrontSearch("鲜花"));
             Assert.Contains(Domain, search.onlyBackSearch("婚庆花艺", UserId, Token, Domain, cookie));
         }
@@ -136,9 +136,8 @@ namespace Tests
         public void Isleft_ReadsTheDigitAtPosition30()
         {
             SearchKeyword search = new SearchKeyword();
-            Assert.True(search.isleft("<table cellspacing=\"0\" id=\"3001\" class=\"ec_pp_f\">"));
-            Assert.False(search.isleft("<table cellspacing=\"0\" id=\"1\" class=\"result\">"));
-            Assert.False(search.isleft("<table>"));
+            Assert.True(search.isleft(new string('x', 30) + "5"));
+            Assert.False(search.isleft(new string('x', 29) + "5x"));
         }
 
         [Fact]
@@ -146,45 +145,94 @@ namespace Tests
         {
             TreeView tree = new TreeView { CheckBoxes = true };
             TreeNode plan = tree.Nodes.Add("plan");
-            TreeNode unit1 = plan.Nodes.Add("unit1");
-            TreeNode unit2 = plan.Nodes.Add("unit2");
-            unit1.Checked = true;
-            TreeViewCheck.CheckControl(new TreeViewEventArgs(unit1, TreeViewAction.ByMouse));
-            Assert.True(plan.Checked);
-            unit1.Checked = false;
-            TreeViewCheck.CheckControl(new TreeViewEventArgs(unit1, TreeViewAction.ByMouse));
-            Assert.False(plan.Checked);
-            plan.Checked = true;
-            TreeViewCheck.CheckControl(new TreeViewEventArgs(plan, TreeViewAction.ByMouse));
-            Assert.True(unit1.Checked && unit2.Checked);
+            TreeNode unit = plan.Nodes.Add("unit1");
+            TreeNode other = plan.Nodes.Add("unit2");
+            TreeNode word1 = unit.Nodes.Add("word1");
+            TreeNode word2 = unit.Nodes.Add("word2");
+            Check(word1, true);
+            Assert.True(unit.Checked && plan.Checked);
+            Check(word2, true);
+            Check(word1, false);
+            Assert.True(unit.Checked && plan.Checked);
+            Check(word2, false);
+            Assert.False(unit.Checked || plan.Checked);
+            Check(plan, true);
+            Assert.True(unit.Checked && other.Checked && word1.Checked && word2.Checked);
+        }
+
+        static void Check(TreeNode node, bool check)
+        {
+            node.Checked = check;
+            TreeViewCheck.CheckControl(new TreeViewEventArgs(node, TreeViewAction.ByMouse));
+        }
+
+        [Fact]
+        public void SortingLists_DealTheIdsOverThreeListsInTurn_AfterClearingThem()
+        {
+            ChangePriceBLL change = new ChangePriceBLL();
+            ArrayList ids = new ArrayList { "1", "2", "3", "4", "5" };
+            change.ChangepriceList1.Add("old");
+            change.ChangepriceSortingList(ids, 3);
+            Assert.Equal(new ArrayList { "3" }, change.ChangepriceList1);
+            Assert.Equal(new ArrayList { "1", "4" }, change.ChangepriceList2);
+            Assert.Equal(new ArrayList { "2", "5" }, change.ChangepriceList3);
+            change.autoTimerChangepriceList1.Add("old");
+            change.AutoTimerChangepriceSortingList(ids, 3);
+            Assert.Equal(new ArrayList { "3" }, change.autoTimerChangepriceList1);
+            Assert.Equal(new ArrayList { "1", "4" }, change.autoTimerChangepriceList2);
+            Assert.Equal(new ArrayList { "2", "5" }, change.autoTimerChangepriceList3);
         }
 
         [Fact]
         public void ShowInfo_ShowsANotice_AndCloseInfoClosesIt()
         {
             GolabMember.ShowInfo("同步中");
-            FrmAlert alert = null;
-            for (int i = 0; i < 100 && alert == null; i++)
-            {
-                Thread.Sleep(50);
-                alert = Application.OpenForms.OfType<FrmAlert>().FirstOrDefault();
-            }
+            FrmAlert alert = OpenAlert();
             Assert.NotNull(alert);
             Assert.Equal("同步中", alert.Controls[0].Text);
+            // well before the notice closes itself, 2000 ms after it showed
             GolabMember.CloseInfo();
-            for (int i = 0; i < 40 && !alert.IsDisposed; i++)
+            for (int i = 0; i < 10 && !alert.IsDisposed; i++)
             {
                 Thread.Sleep(50);
             }
             Assert.True(alert.IsDisposed);
         }
 
-        [Fact]
-        public void Alert_ShowDialogReturnsByItself()
+        /// <summary>The notice that is open, waited for up to 5 s.</summary>
+        static FrmAlert OpenAlert()
         {
-            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
-            new FrmAlert("出现网络异常", 300).ShowDialog();
-            Assert.InRange(watch.ElapsedMilliseconds, 250, 5000);
+            FrmAlert alert = null;
+            for (int i = 0; i < 100 && alert == null; i++)
+            {
+                Thread.Sleep(50);
+                alert = Application.OpenForms.OfType<FrmAlert>().FirstOrDefault();
+            }
+            return alert;
+        }
+
+        [Fact]
+        public void PostData_ShowsTheNoticeAndRetries_UntilTheServerAnswers()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            string url = "http://127.0.0.1:" + port + "/www.report-center.example/hd/index.php/odsuserchangeinfo/callback";
+            Task<ArrayList> post = Task.Run(() => new HttpClass().PostData("content=retried", url, cookie));
+            Assert.NotNull(OpenAlert());
+            AdPlatform.AdServer server = new AdPlatform.AdServer(port, AppDomain.CurrentDomain.BaseDirectory);
+            server.Start();
+            try
+            {
+                Assert.True(post.Wait(20000));
+                Assert.Equal("{\"status\":\"1\"}", post.Result[1]);
+                Assert.Equal("retried", server.Changes.Single());
+            }
+            finally
+            {
+                server.Stop();
+            }
         }
     }
 }

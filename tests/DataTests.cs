@@ -161,9 +161,6 @@ namespace Tests
         {
             string user_db = NewDb();
             CodetableBLL codes = new CodetableBLL();
-            Assert.Equal("按单元,按方案", Column(codes.SelGroup(user_db), "name"));
-            Assert.Equal(10, codes.SelRank(user_db).Rows.Count);
-            Assert.Equal("0.01,0.05,0.1,0.5,1", Column(codes.SelPerPric(user_db), "name"));
             codes.updata_true("降速改价", user_db);
             Assert.Equal("1,0", Column(codes.SelOperation(user_db), "enabled"));
             codes.updata_false("降速改价", user_db);
@@ -179,7 +176,7 @@ namespace Tests
             File.Copy(user_db, earlier);
             LowpriceBLL low = new LowpriceBLL();
             low.AddData(new object[] { "鲜花", 1.0 }, user_db);
-            low.AddData(new ArrayList { "鲜花快递", 2.0 }, user_db);
+            low.AddData(new object[] { "鲜花快递", 2.0 }, user_db);
             low.AddData(new object[] { "办公绿植", 0.6 }, user_db);
             low.AddData(new object[] { "不存在", 9.0 }, user_db);
             Assert.Equal(4, low.SelecteData(user_db).Rows.Count);

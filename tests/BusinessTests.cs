@@ -107,6 +107,7 @@ namespace Tests
                 Assert.Equal(2, search.FrontSearch(0, 0, "鲜花", Domain)[1]);
                 Assert.Equal(0, search.FrontSearch(1, 1, "鲜花", Domain)[1]);
                 Assert.Equal(new ArrayList { "notusebrowse", 2, 3 }, search.AllFrontSearch(1, 0, "鲜花", Domain));
+                Assert.Equal(new ArrayList { "notusebrowse", 0, 0 }, search.AllFrontSearch(1, 1, "鲜花", Domain));
             }
             finally
             {
@@ -117,9 +118,10 @@ namespace Tests
         }
 
         [Fact]
-        public void CommitPrice_IsFalseForAnUnknownKeyword()
+        public void CommitPrice_IsFalseForAnUnknownKeyword_OrAnExpiredSession()
         {
             Assert.False(new ChangePrice().CommitPrice("999", UserId, Token, "1.00", cookie));
+            Assert.False(new ChangePrice().CommitPrice("301", "630153", Token, "1.00", cookie));
         }
 
         [Fact]

@@ -51,6 +51,8 @@ namespace Tests
             string file = Path.GetTempFileName();
             File.WriteAllText(file, "abc");
             Assert.Equal("90-01-50-98-3C-D2-4F-B0-D6-96-3F-7D-28-E1-7F-72", HashFileHelper.GetHashFileString(file));
+            File.Delete(file);
+            Assert.Null(HashFileHelper.GetHashFileString(file));
         }
 
         [Fact]

@@ -14,7 +14,7 @@ namespace Business
             ArrayList results = http.PostData(parres, "http://fengchao.baidu.com/nirvana/request.ajax?path=MOD/keyword", cookie);
             string result = Regex.Replace(results[1].ToString(), "\"", string.Empty);
             string[] result1 = Regex.Split(result, "status:", RegexOptions.IgnoreCase);
-            string result2 = result1[1].Substring(0, 3);
+            string result2 = result1.Length > 1 ? result1[1].Substring(0, 3) : string.Empty;
             if (result2 != "200" )
                 return false;
             return true;

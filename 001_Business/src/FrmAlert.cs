@@ -7,7 +7,7 @@ namespace Business
     /// <summary>
     /// A small notice that shows its text and closes itself after the given milliseconds,
     /// so that ShowDialog returns by itself. Shown with Show on a thread that has no message loop
-    /// (GolabMember's own thread), it runs one until it closes.
+    /// (HttpClass's retry on a worker thread), it runs one until it closes.
     /// </summary>
     public class FrmAlert : Form
     {

@@ -19,7 +19,7 @@ namespace Business
             new Thread(delegate()
             {
                 g_frmAlert = new FrmAlert(strShow, 2000);
-                g_frmAlert.Show();
+                Application.Run(g_frmAlert);
            
             }).Start();
 
@@ -28,7 +28,10 @@ namespace Business
         {
             if (g_frmAlert != null && !g_frmAlert.IsDisposed)
             {
-                g_frmAlert.Close();
+                if (g_frmAlert.InvokeRequired)
+                    g_frmAlert.BeginInvoke(new MethodInvoker(g_frmAlert.Close));
+                else
+                    g_frmAlert.Close();
             }
         }
     }

@@ -37,6 +37,7 @@ namespace Business
                     HttpWebResponse res = (HttpWebResponse)req.GetResponse();
                     if (res.StatusCode != System.Net.HttpStatusCode.OK)
                     {
+                        res.Close(); System.Threading.Thread.Sleep(5000);
                         continue;
                     }
                     else
@@ -101,6 +102,7 @@ namespace Business
                     HttpWebResponse res = (HttpWebResponse)req.GetResponse() as HttpWebResponse;
                     if (res.StatusCode != System.Net.HttpStatusCode.OK)
                     {
+                        newstream.Close(); res.Close(); System.Threading.Thread.Sleep(5000);
                         continue;
 
                     }

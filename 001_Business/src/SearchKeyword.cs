@@ -79,13 +79,13 @@ namespace Business
             }
             else
             {
-                string html1 = nodes[0].ToHtml().ToLower();
+                string html1 = nodes.Count > 0 ? nodes[0].ToHtml().ToLower() : string.Empty;
                 parser = Winista.Text.HtmlParser.Parser.CreateParser(html1, null);
                 nodes = parser.ExtractAllNodesThatMatch(new TagNameFilter("div"));
                 ArrayList div = new ArrayList();
                 for (int j = 0; j < nodes.Count; j++)
                 {
-                    string message = nodes[j].ToString().Substring(0, 50);
+                    string message = new string(nodes[j].ToString().Take(50).ToArray());
                     string[] resulr = Regex.Split(message, "id=\"bdfs", RegexOptions.IgnoreCase);
                     if (resulr.Length > 1)
                     {
@@ -174,13 +174,13 @@ namespace Business
             }
             else
             {
-                string html1 = nodes[0].ToHtml().ToLower();
+                string html1 = nodes.Count > 0 ? nodes[0].ToHtml().ToLower() : string.Empty;
                 parser = Winista.Text.HtmlParser.Parser.CreateParser(html1, null);
                 Winista.Text.HtmlParser.Util.NodeList nodes1 = parser.ExtractAllNodesThatMatch(new TagNameFilter("div"));
                 ArrayList div = new ArrayList();
                 for (int j = 0; j < nodes1.Count; j++)
                 {
-                    string message = nodes1[j].ToString().Substring(0, 50);
+                    string message = new string(nodes1[j].ToString().Take(50).ToArray());
                     string[] resulr = Regex.Split(message, "id=\"bdfs", RegexOptions.IgnoreCase);
                     if (resulr.Length > 1)
                     {
@@ -257,13 +257,13 @@ namespace Business
             }
             else
             {
-                string html1 = nodes[0].ToHtml().ToLower();
+                string html1 = nodes.Count > 0 ? nodes[0].ToHtml().ToLower() : string.Empty;
                 parser = Winista.Text.HtmlParser.Parser.CreateParser(html1, null);
                 Winista.Text.HtmlParser.Util.NodeList nodes1 = parser.ExtractAllNodesThatMatch(new TagNameFilter("div"));
                 ArrayList div = new ArrayList();
                 for (int j = 0; j < nodes1.Count; j++)
                 {
-                    string message = nodes1[j].ToString().Substring(0, 50);
+                    string message = new string(nodes1[j].ToString().Take(50).ToArray());
                     string[] resulr = Regex.Split(message, "id=\"bdfs", RegexOptions.IgnoreCase);
                     if (resulr.Length > 1)
                     {

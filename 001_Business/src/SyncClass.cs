@@ -330,6 +330,7 @@ namespace Business
             UserAcctDataLeveltwo userAcctDataLeveltwo = JsonConvert.DeserializeObject<UserAcctDataLeveltwo>(userAcctLevelone.data.ToString());
             List<UserAcctListDataLevelthree> userAcctListDataLevelthree = JsonConvert.DeserializeObject<List<UserAcctListDataLevelthree>>
                 (userAcctDataLeveltwo.listData.ToString());
+            TempRecordInfo.Clear();
             foreach (UserAcctListDataLevelthree item in userAcctListDataLevelthree)
             {
                 TempRecordInfo.Clear();

@@ -190,6 +190,7 @@ namespace Update
                 brush.Color = this.foreColor;
                 graphics.DrawString(this.text, this.font, brush, this.bounds, format);
             }
+            format.Dispose();
         }
 
 

@@ -58,6 +58,8 @@ namespace Update
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
             xmlDoc.Load(stream);
+            stream.Close();
+            wc.Dispose();
             XmlNode xn = xmlDoc.SelectSingleNode("Update");
             foreach (XmlNode xl1 in xn)
             {
@@ -102,8 +104,7 @@ namespace Update
             Close();
             if (!p.HasExited)
             {
-                Console.WriteLine("有主程序强行终止外部程序运行！");
-                p.Kill();
+                Console.WriteLine("外部程序正在运行。");
             }
             else
             {
@@ -129,8 +130,8 @@ namespace Update
                 //读取WINRAR主程序目录
                 Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\App Paths\\WinRAR.exe");
                 object o = rk.GetValue("");
-                _rarPath = o.ToString();
                 rk.Close();
+                _rarPath = o.ToString();
                 if (!System.IO.Directory.Exists(unRarPatch)) { System.IO.Directory.CreateDirectory(unRarPatch); }
                 string Parameters = "x \"" + rarName + "\" \"" + unRarPatch + "\" -y";
                 System.Diagnostics.ProcessStartInfo Info = new System.Diagnostics.ProcessStartInfo();

@@ -12,14 +12,14 @@ namespace Update
                 return null;
 
             byte[] fileBytes = File.ReadAllBytes(fileName);
-            MD5 md5 = MD5.Create();
-            return md5.ComputeHash(fileBytes);
+            using (MD5 md5 = MD5.Create())
+                return md5.ComputeHash(fileBytes);
         }
 
         public static string GetHashFileString(string fileName)
         {
             byte[] result = GetHashFileByte(fileName);
-            return BitConverter.ToString(result, 0, result.Length);
+            return result == null ? null : BitConverter.ToString(result, 0, result.Length);
         }
 
     }

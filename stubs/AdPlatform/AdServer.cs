@@ -84,6 +84,11 @@ namespace AdPlatform
                 type = "image/png";
                 answer = Captcha();
             }
+            else if (path == "/fengchao.baidu.com/nirvana/request.ajax" && HttpUtility.ParseQueryString(body)["userid"] != (string)account["userid"])
+            {
+                // not this account's session: the login page
+                answer = Encoding.UTF8.GetBytes("<html><body>登录已过期，请重新登录</body></html>");
+            }
             else if (path == "/fengchao.baidu.com/nirvana/request.ajax")
             {
                 NameValueCollection form = HttpUtility.ParseQueryString(body);
@@ -231,7 +236,7 @@ namespace AdPlatform
 
         /// <summary>
         /// The result page for a keyword: its ads ordered by bid, the first three as left-side tables
-        /// (id 3001...), the rest as right-side bdfs blocks in the first table, then the plain results.
+        /// (id 3001...), the rest as right-side bdfs blocks under a title in the first table, then the plain results.
         /// </summary>
         string SearchPage(string keyword)
         {
@@ -243,7 +248,7 @@ namespace AdPlatform
                 ads.Add(new { domain = (string)account["domain"], title = keyword, bid = Number(bid == "" ? word["unitbid"] : word["bid"]) });
             }
             ads = ads.OrderByDescending(a => a.bid).ToList();
-            StringBuilder page = new StringBuilder("<html><head><meta charset=\"utf-8\"><title>" + keyword + "</title></head><body>\n<table id=\"ec_right\"><tr><td>\n");
+            StringBuilder page = new StringBuilder("<html><head><meta charset=\"utf-8\"><title>" + keyword + "</title></head><body>\n<table id=\"ec_right\"><tr><td>\n<div class=\"ec_title\">推广链接</div>\n");
             for (int i = 3; i < ads.Count; i++)
             {
                 page.AppendFormat("<div id=\"bdfs{0}\" class=\"ec_right_ad\"><a href=\"http://{1}/\">{2}</a><br><span>{1}</span></div>\n", i - 3, ads[i].domain, ads[i].title);

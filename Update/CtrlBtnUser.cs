@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
 
@@ -99,41 +98,14 @@ namespace Update
 
         #region 事件
 
-        private EventHandler Click_handle;
         //部分单击事件
-        public event EventHandler Click
-        {
-            add
-            {
-                EventHandler handle = Click_handle;
-                EventHandler comparand;
-                do
-                {
-                    comparand = handle;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(comparand, value);
-                    handle = Interlocked.CompareExchange<EventHandler>(ref this.Click_handle, value2, comparand);
-                }
-                while (handle != comparand);
-            }
-            remove
-            {
-                EventHandler handle = this.Click_handle;
-                EventHandler comparand;
-                do
-                {
-                    comparand = handle;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(comparand, value);
-                    handle = Interlocked.CompareExchange<EventHandler>(ref this.Click_handle, value2, comparand);
-                }
-                while (handle != comparand);
-            }
-        }
+        public event EventHandler Click;
 
         protected virtual void OnClick(EventArgs e)
         {
-            if (null != Click_handle)
+            if (null != Click)
             {
-                Click_handle(this, e);
+                Click(this, e);
             }
         }
 
@@ -154,8 +126,7 @@ namespace Update
         {
             if (this.bounds.Contains(m_ptCurrent))
             {
-                EventArgs ea = new EventArgs();
-                OnClick(ea);
+                OnClick(new EventArgs());
 
              
             }

@@ -94,9 +94,9 @@ namespace Update
             {
                 brush.Color = this.backColor;
                 graphics.FillRectangle(brush, this.bounds);
-                int num = (int)(((double)this.value) / ((double)this.maxValue) * this.bounds.Width);
+                int fillWidth = (int)((double)this.value / this.maxValue * this.bounds.Width);
                 brush.Color = this.foreColor;
-                graphics.FillRectangle(brush, this.bounds.Left, this.bounds.Top, num, this.bounds.Height);
+                graphics.FillRectangle(brush, this.bounds.Left, this.bounds.Top, fillWidth, this.bounds.Height);
             }
         }
 

@@ -48,10 +48,10 @@ namespace Update
         {
             set
             {
-                int num = this.bounds.Height - ((int)(this.bindBounds.Height * this.m_fScale));
-                if (value > num)
+                int maxTop = this.bounds.Height - (int)(this.bindBounds.Height * this.m_fScale);
+                if (value > maxTop)
                 {
-                    value = num;
+                    value = maxTop;
                 }
                 if (value < 0)
                 {
@@ -160,7 +160,7 @@ namespace Update
         void  frm_Paint(object sender, PaintEventArgs e)
         {
             Graphics graphics = e.Graphics;
-            this.m_fScale = ((float)bindBounds.Height) / ((float)this.rHeight);
+            this.m_fScale = (float)bindBounds.Height / this.rHeight;
             if (this.bindBounds.Height > this.rHeight)
             {
                 this.m_fScale = 1f;
@@ -169,7 +169,7 @@ namespace Update
             {
                 graphics.FillRectangle(brush, this.bounds);
                 brush.Color = this.foreColor;
-                graphics.FillRectangle(brush, (float)Bounds.Left, (float)(Bounds.Top + this.hight), (float)this.bounds.Width, ((float)this.bindBounds.Height) * this.m_fScale);
+                graphics.FillRectangle(brush, Bounds.Left, Bounds.Top + this.hight, this.bounds.Width, this.bindBounds.Height * this.m_fScale);
             }
         }
 

@@ -100,9 +100,8 @@ namespace Update
             // The form holds mouse capture after a press; releasing it lets the system move loop
             // started by the message below follow the drag until the button is let go.
             Win32.ReleaseCapture();
-            // WM_SYSCOMMAND, SC_MOVE | HTCAPTION
-            Win32.SendMessage(this.Handle, 0x0112u, 
-               (IntPtr)0xF012, IntPtr.Zero);
+            Win32.SendMessage(this.Handle, Win32.WM_SYSCOMMAND, 
+               (IntPtr)(Win32.SC_MOVE | Win32.HTCAPTION), IntPtr.Zero);
          }
          base.OnMouseDown(e);
       }
@@ -201,7 +200,7 @@ namespace Update
             }
             // 画标题
             sb.Color = Color.FromArgb(100, 255, 255, 255);
-            m_rectTitle = m_rectTitle = new Rectangle(20, 0, m_rectMin.Left - 20, 20);
+            m_rectTitle = new Rectangle(20, 0, m_rectMin.Left - 20, 20);
             g.FillRectangle(sb, m_rectTitle);
             g.DrawString(Text, Font, Brushes.Black, m_rectTitle, sf);
 

@@ -119,37 +119,37 @@ namespace Update
         /// <summary>
         /// 解压
         /// </summary>
-        /// <param name="unRarPatch">解压文件夹</param>
-        /// <param name="rarPatch">被解压文件所在文件夹</param>
+        /// <param name="unRarPath">解压文件夹</param>
+        /// <param name="rarPath">被解压文件所在文件夹</param>
         /// <param name="rarName">被解压文件名称</param>
-        public string unCompressRAR(string unRarPatch, string rarPatch, string rarName)
+        public string unCompressRAR(string unRarPath, string rarPath, string rarName)
         {
             try
             {
-                string _rarPath;
+                string winRarPath;
                 //读取WINRAR主程序目录
                 Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\App Paths\\WinRAR.exe");
                 object o = rk.GetValue("");
                 rk.Close();
-                _rarPath = o.ToString();
-                if (!System.IO.Directory.Exists(unRarPatch)) { System.IO.Directory.CreateDirectory(unRarPatch); }
-                string Parameters = "x \"" + rarName + "\" \"" + unRarPatch + "\" -y";
+                winRarPath = o.ToString();
+                if (!System.IO.Directory.Exists(unRarPath)) { System.IO.Directory.CreateDirectory(unRarPath); }
+                string Parameters = "x \"" + rarName + "\" \"" + unRarPath + "\" -y";
                 System.Diagnostics.ProcessStartInfo Info = new System.Diagnostics.ProcessStartInfo();
-                Info.FileName = _rarPath;
+                Info.FileName = winRarPath;
                 Info.Arguments = Parameters;
                 Info.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
-                Info.WorkingDirectory = rarPatch;
-                System.Diagnostics.Process Process = new System.Diagnostics.Process();
-                Process.StartInfo = Info;
-                Process.Start();
-                Process.WaitForExit();
-                Process.Close();
+                Info.WorkingDirectory = rarPath;
+                System.Diagnostics.Process process = new System.Diagnostics.Process();
+                process.StartInfo = Info;
+                process.Start();
+                process.WaitForExit();
+                process.Close();
             }
             catch
             {
                 throw (new Exception("压缩出错！有可能没有安装WINRAR工具！"));
             }
-            return unRarPatch;
+            return unRarPath;
         }
         #endregion 
 

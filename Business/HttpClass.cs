@@ -23,7 +23,7 @@ namespace Business
                     req.AllowAutoRedirect = true;
                     req.Proxy = null;
                     req.Accept = "*/*";
-                    req.ContentType = "pplication/x-www-form-urlencoded; charset=UTF-8";
+                    req.ContentType = "application/x-www-form-urlencoded; charset=UTF-8";
                     req.Referer = "";
                     req.Timeout = 5000;
                     req.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 6.1; Trident/5.0; SLCC2; .NET CLR 2.0.50727; .NET CLR 3.5.30729; .NET CLR 3.0.30729; Media Center PC 6.0)";
@@ -42,7 +42,6 @@ namespace Business
                     }
                     else
                     {
-                        string httpStatus = res.StatusCode.ToString();
                         StreamReader sr = new StreamReader(res.GetResponseStream(), System.Text.Encoding.UTF8);
                          cookie.Add(res.Cookies);
                         list.Clear();
@@ -99,7 +98,7 @@ namespace Business
                     newstream.Write(postdata, 0, postdata.Length);
                     string allCookie = req.CookieContainer.GetCookieHeader(req.RequestUri);
 
-                    HttpWebResponse res = (HttpWebResponse)req.GetResponse() as HttpWebResponse;
+                    HttpWebResponse res = (HttpWebResponse)req.GetResponse();
                     if (res.StatusCode != System.Net.HttpStatusCode.OK)
                     {
                         newstream.Close(); res.Close(); System.Threading.Thread.Sleep(5000);
@@ -108,7 +107,6 @@ namespace Business
                     }
                     else
                     {
-                        string httpStatus = res.StatusCode.ToString();
                         StreamReader sr = new StreamReader(res.GetResponseStream(), System.Text.Encoding.UTF8);
                         list.Clear();
                             if (res.Cookies.Count > 0)

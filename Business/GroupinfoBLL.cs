@@ -14,9 +14,7 @@ namespace Business
         /// </summary>
         public string AddData(string groupName, string user_db, string parentId )
         {
-            string gId = "";
-            gId = groupinfoData.AddData(groupName, user_db, parentId);
-            return gId;
+            return groupinfoData.AddData(groupName, user_db, parentId);
         }
 
         /// <summary>
@@ -48,9 +46,7 @@ namespace Business
         //查询需要复制的方案
         public DataTable Selecte_Copy(string user_db, string cheklist)
         {
-            DataTable groupinfo_Copy = new DataTable();
-            groupinfo_Copy = groupinfoData.Selecte_Copy(user_db, cheklist);
-            return groupinfo_Copy;
+            return groupinfoData.Selecte_Copy(user_db, cheklist);
         }
 
         /// <summary>

@@ -17,7 +17,6 @@ namespace Business
         /// </summary>
         public void AddData(string userId, string token, CookieContainer cookie, string user_db)
         {
-            Planinfo = null;
             Planinfo = sync.SyncPlaninfo(userId, token, cookie);
             planData.AddData(Planinfo, user_db);
         }

@@ -36,8 +36,6 @@ namespace Business
         {
             int rankNum = 0;
             ArrayList result = new ArrayList();
-            Winista.Text.HtmlParser.Parser parser = new Winista.Text.HtmlParser.Parser();
-            NodeList nodes = new NodeList();
             keyword = HttpUtility.UrlEncode(keyword, Encoding.GetEncoding("utf-8"));
             string parasl = "{\"keyword\":\"" + keyword + "\"" + ",\"area\":0,\"pageNo\":0,\"device\":1}";
             parasl = HttpUtility.UrlEncode(parasl, Encoding.GetEncoding("utf-8"));
@@ -45,17 +43,15 @@ namespace Business
             ArrayList results = http.PostData(paras, var.BackSearch_url(), cookie);
             if (isbrowse == 0)
             {
-                string test = results[1].ToString();
-                result.Add(test);
+                result.Add(results[1].ToString());
             }
             else
             {
-                string test = "notusebrowse";
-                result.Add(test);
+                result.Add("notusebrowse");
             }
             string html = results[1].ToString().ToLower();
-            parser = Winista.Text.HtmlParser.Parser.CreateParser(html, null);
-            nodes = parser.ExtractAllNodesThatMatch(new TagNameFilter("table"));
+            Parser parser = Parser.CreateParser(html, null);
+            NodeList nodes = parser.ExtractAllNodesThatMatch(new TagNameFilter("table"));
             ArrayList array = new ArrayList();
             if (area == 0)
             {
@@ -68,11 +64,10 @@ namespace Business
                 }
                 for (int i = 0; i < array.Count; i++)
                 {
-                    string[] resulr = Regex.Split(array[i].ToString(), domain, RegexOptions.IgnoreCase);
-                    if (resulr.Length > 1)
+                    string[] parts = Regex.Split(array[i].ToString(), domain, RegexOptions.IgnoreCase);
+                    if (parts.Length > 1)
                     {
-                        int test = i + 1;
-                        rankNum = test;
+                        rankNum = i + 1;
                         break;
                     }
                 }
@@ -80,18 +75,18 @@ namespace Business
             else
             {
                 string html1 = nodes.Count > 0 ? nodes[0].ToHtml().ToLower() : string.Empty;
-                parser = Winista.Text.HtmlParser.Parser.CreateParser(html1, null);
+                parser = Parser.CreateParser(html1, null);
                 nodes = parser.ExtractAllNodesThatMatch(new TagNameFilter("div"));
                 ArrayList div = new ArrayList();
                 for (int j = 0; j < nodes.Count; j++)
                 {
                     string message = new string(nodes[j].ToString().Take(50).ToArray());
-                    string[] resulr = Regex.Split(message, "id=\"bdfs", RegexOptions.IgnoreCase);
-                    if (resulr.Length > 1)
+                    string[] parts = Regex.Split(message, "id=\"bdfs", RegexOptions.IgnoreCase);
+                    if (parts.Length > 1)
                     {
                         try
                         {
-                            int test = Convert.ToInt32(resulr[1].Substring(0, 1));
+                            Convert.ToInt32(parts[1].Substring(0, 1));
                             div.Add(nodes[j].ToString());
                         }
                         catch (Exception)
@@ -102,19 +97,16 @@ namespace Business
                 }
                 for (int i = 0; i < div.Count; i++)
                 {
-                    string[] resulr = Regex.Split(div[i].ToString(), domain, RegexOptions.IgnoreCase);
-                    if (resulr.Length > 1)
+                    string[] parts = Regex.Split(div[i].ToString(), domain, RegexOptions.IgnoreCase);
+                    if (parts.Length > 1)
                     {
-                        int test = i + 1;
-                        rankNum = test;
+                        rankNum = i + 1;
                         break;
                     }
                 }
 
             }
             result.Add(rankNum);
-            parser = null;
-            nodes = null;
             return result;
         }
 
@@ -140,17 +132,15 @@ namespace Business
             ArrayList results = http.GetHtmlData(var.FrontSearch_url(keyword), cookie);
             if (isbrowse == 0)
             {
-                string test = results[1].ToString();
-                result.Add(test);
+                result.Add(results[1].ToString());
             }
             else
             {
-                string test = "notusebrowse";
-                result.Add(test);
+                result.Add("notusebrowse");
             }
             string html = results[1].ToString().ToLower();
-            Winista.Text.HtmlParser.Parser parser = Winista.Text.HtmlParser.Parser.CreateParser(html, null);
-            Winista.Text.HtmlParser.Util.NodeList nodes = parser.ExtractAllNodesThatMatch(new TagNameFilter("table"));
+            Parser parser = Parser.CreateParser(html, null);
+            NodeList nodes = parser.ExtractAllNodesThatMatch(new TagNameFilter("table"));
             ArrayList array = new ArrayList();
             if (area == 0)
             {
@@ -163,11 +153,10 @@ namespace Business
                 }
                 for (int i = 0; i < array.Count; i++)
                 {
-                    string[] resulr = Regex.Split(array[i].ToString(), domain, RegexOptions.IgnoreCase);
-                    if (resulr.Length > 1)
+                    string[] parts = Regex.Split(array[i].ToString(), domain, RegexOptions.IgnoreCase);
+                    if (parts.Length > 1)
                     {
-                        int test = i + 1;
-                        rankNum = test;
+                        rankNum = i + 1;
                         break;
                     }
                 }
@@ -175,18 +164,18 @@ namespace Business
             else
             {
                 string html1 = nodes.Count > 0 ? nodes[0].ToHtml().ToLower() : string.Empty;
-                parser = Winista.Text.HtmlParser.Parser.CreateParser(html1, null);
-                Winista.Text.HtmlParser.Util.NodeList nodes1 = parser.ExtractAllNodesThatMatch(new TagNameFilter("div"));
+                parser = Parser.CreateParser(html1, null);
+                NodeList nodes1 = parser.ExtractAllNodesThatMatch(new TagNameFilter("div"));
                 ArrayList div = new ArrayList();
                 for (int j = 0; j < nodes1.Count; j++)
                 {
                     string message = new string(nodes1[j].ToString().Take(50).ToArray());
-                    string[] resulr = Regex.Split(message, "id=\"bdfs", RegexOptions.IgnoreCase);
-                    if (resulr.Length > 1)
+                    string[] parts = Regex.Split(message, "id=\"bdfs", RegexOptions.IgnoreCase);
+                    if (parts.Length > 1)
                     {
                         try
                         {
-                            int test = Convert.ToInt32(resulr[1].Substring(0, 1));
+                            Convert.ToInt32(parts[1].Substring(0, 1));
                             div.Add(nodes1[j].ToString());
                         }
                         catch (Exception)
@@ -197,11 +186,10 @@ namespace Business
                 }
                 for (int i = 0; i < div.Count; i++)
                 {
-                    string[] resulr = Regex.Split(div[i].ToString(), domain, RegexOptions.IgnoreCase);
-                    if (resulr.Length > 1)
+                    string[] parts = Regex.Split(div[i].ToString(), domain, RegexOptions.IgnoreCase);
+                    if (parts.Length > 1)
                     {
-                        int test = i + 1;
-                        rankNum = test;
+                        rankNum = i + 1;
                         break;
                     }
                 }
@@ -223,17 +211,15 @@ namespace Business
             ArrayList results = http.GetHtmlData(var.FrontSearch_url(keyword), cookie);
             if (isbrowse == 0)
             {
-                string test = results[1].ToString();
-                result.Add(test);
+                result.Add(results[1].ToString());
             }
             else
             {
-                string test = "notusebrowse";
-                result.Add(test);
+                result.Add("notusebrowse");
             }
             string html = results[1].ToString().ToLower();
-            Winista.Text.HtmlParser.Parser parser = Winista.Text.HtmlParser.Parser.CreateParser(html, null);
-            Winista.Text.HtmlParser.Util.NodeList nodes = parser.ExtractAllNodesThatMatch(new TagNameFilter("table"));
+            Parser parser = Parser.CreateParser(html, null);
+            NodeList nodes = parser.ExtractAllNodesThatMatch(new TagNameFilter("table"));
             ArrayList array = new ArrayList();
             if (area == 0)
             {
@@ -246,11 +232,10 @@ namespace Business
                 }
                 for (int i = 0; i < array.Count; i++)
                 {
-                    string[] resulr = Regex.Split(array[i].ToString(), domain, RegexOptions.IgnoreCase);
-                    if (resulr.Length > 1)
+                    string[] parts = Regex.Split(array[i].ToString(), domain, RegexOptions.IgnoreCase);
+                    if (parts.Length > 1)
                     {
-                        int test = i + 1;
-                        rankNum = test;
+                        rankNum = i + 1;
                         break;
                     }
                 }
@@ -258,18 +243,18 @@ namespace Business
             else
             {
                 string html1 = nodes.Count > 0 ? nodes[0].ToHtml().ToLower() : string.Empty;
-                parser = Winista.Text.HtmlParser.Parser.CreateParser(html1, null);
-                Winista.Text.HtmlParser.Util.NodeList nodes1 = parser.ExtractAllNodesThatMatch(new TagNameFilter("div"));
+                parser = Parser.CreateParser(html1, null);
+                NodeList nodes1 = parser.ExtractAllNodesThatMatch(new TagNameFilter("div"));
                 ArrayList div = new ArrayList();
                 for (int j = 0; j < nodes1.Count; j++)
                 {
                     string message = new string(nodes1[j].ToString().Take(50).ToArray());
-                    string[] resulr = Regex.Split(message, "id=\"bdfs", RegexOptions.IgnoreCase);
-                    if (resulr.Length > 1)
+                    string[] parts = Regex.Split(message, "id=\"bdfs", RegexOptions.IgnoreCase);
+                    if (parts.Length > 1)
                     {
                         try
                         {
-                            int test = Convert.ToInt32(resulr[1].Substring(0, 1));
+                            Convert.ToInt32(parts[1].Substring(0, 1));
                             div.Add(nodes1[j].ToString());
                         }
                         catch (Exception)
@@ -280,11 +265,10 @@ namespace Business
                 }
                 for (int i = 0; i < div.Count; i++)
                 {
-                    string[] resulr = Regex.Split(div[i].ToString(), domain, RegexOptions.IgnoreCase);
-                    if (resulr.Length > 1)
+                    string[] parts = Regex.Split(div[i].ToString(), domain, RegexOptions.IgnoreCase);
+                    if (parts.Length > 1)
                     {
-                        int test = i + 1;
-                        rankNum = test;
+                        rankNum = i + 1;
                         break;
                     }
                 }
@@ -297,11 +281,11 @@ namespace Business
         /// <summary>
         /// 判断是左侧推广信息还是底部推广信息
         /// </summary>
-        public bool isleft(string nodes)
+        public bool isleft(string nodeText)
         {
             try
             {
-                int test = Convert.ToInt32(nodes.Substring(30, 1));
+                Convert.ToInt32(nodeText.Substring(30, 1));
             }
             catch (Exception)
             {

@@ -151,16 +151,12 @@ namespace Business
 
          public DataTable Request_winfoid(string groupid, string user_db)
          {
-             DataTable dt = new DataTable();
-             dt = setinfoData.Request_winfoid(groupid, user_db);
-             return dt;
+             return setinfoData.Request_winfoid(groupid, user_db);
          }
 
          public DataTable selectWordName(string user_db)
          {
-             DataTable dt = new DataTable();
-             dt = setinfoData.selectWordName(user_db);
-             return dt;
+             return setinfoData.selectWordName(user_db);
          }
 
 
@@ -177,10 +173,7 @@ namespace Business
 
          public DataTable SelectAtuo(string user_db)
          {
-              DataTable dt=new DataTable();
-              dt = setinfoData.SelectAtuo(user_db);
-
-              return dt;
+              return setinfoData.SelectAtuo(user_db);
          }
 
          public void Updata_gid(string gId, ArrayList ID,string user_db)
@@ -191,9 +184,7 @@ namespace Business
 
          public DataTable SelnwinfoId(string user_db, ArrayList ListwinofId)
          {
-             DataTable dt = new DataTable();
-             dt = setinfoData.SelnwinfoId(user_db, ListwinofId);
-             return dt;
+             return setinfoData.SelnwinfoId(user_db, ListwinofId);
          }
         
     }

@@ -88,9 +88,7 @@ namespace Business
             dataTable.Columns.Add("planid",typeof(String));
             dataTable.Columns.Add("planname",typeof(String));
 
-            ArrayList TempRecordInfo = new ArrayList();
-
-            TempRecordInfo =http.PostData(var.PostSyncPlanInfo(userid, token), var.SyncInfo(), cookie);
+            ArrayList TempRecordInfo = http.PostData(var.PostSyncPlanInfo(userid, token), var.SyncInfo(), cookie);
 
             string strJson = TempRecordInfo[1].ToString();
 
@@ -123,9 +121,7 @@ namespace Business
 
             dataTable.Columns.Add("unitname", typeof(String));
 
-            ArrayList TempRecordInfo = new ArrayList();
-
-            TempRecordInfo = http.PostData(var.PostSyncUnitInfo(userid, token), var.SyncInfo(), cookie);
+            ArrayList TempRecordInfo = http.PostData(var.PostSyncUnitInfo(userid, token), var.SyncInfo(), cookie);
 
             string strJson = TempRecordInfo[1].ToString();
 
@@ -169,57 +165,56 @@ namespace Business
             
             foreach (Object item in planid)
             {
-                ArrayList TempRecordInfo = new ArrayList();
                 String strPlanUrl = var.PostSyncWordInfo(userid, token, item.ToString());
-                TempRecordInfo = http.PostData(strPlanUrl, var.SyncInfo(), cookie);
+                ArrayList TempRecordInfo = http.PostData(strPlanUrl, var.SyncInfo(), cookie);
                 string strJson = TempRecordInfo[1].ToString();
                 WordInfoLevelone wordInfoLevelone = JsonConvert.DeserializeObject<WordInfoLevelone>(strJson);
                 WordInfoDataLeveltwo wordInfoDataLeveltwo = JsonConvert.DeserializeObject<WordInfoDataLeveltwo>(wordInfoLevelone.data.ToString());
                 List<WordInfoListDataLevelthree> wordInfoListDataLevelthree = JsonConvert.DeserializeObject<List<WordInfoListDataLevelthree>>(wordInfoDataLeveltwo.listData.ToString());
                 
-                foreach (WordInfoListDataLevelthree youItem in wordInfoListDataLevelthree)
+                foreach (WordInfoListDataLevelthree wordItem in wordInfoListDataLevelthree)
                 {
                     
                     DataRow dataRow = dataTable.NewRow();
                     
-                    dataRow["wordstat"] = youItem.wordstat.ToString();
-                    dataRow["showqstat"] = youItem.showqstat.ToString();
+                    dataRow["wordstat"] = wordItem.wordstat.ToString();
+                    dataRow["showqstat"] = wordItem.showqstat.ToString();
 
-                    dataRow["paysum"] = youItem.paysum.ToString();
+                    dataRow["paysum"] = wordItem.paysum.ToString();
 
-                    dataRow["unitid"] = youItem.unitid.ToString();
+                    dataRow["unitid"] = wordItem.unitid.ToString();
 
-                    dataRow["planid"] = youItem.planid.ToString();
+                    dataRow["planid"] = wordItem.planid.ToString();
 
-                    dataRow["winfoid"] = youItem.winfoid.ToString();
+                    dataRow["winfoid"] = wordItem.winfoid.ToString();
 
-                    dataRow["clks"] = youItem.clks.ToString();
+                    dataRow["clks"] = wordItem.clks.ToString();
 
-                    if (youItem.shows.ToString() == "")
+                    if (wordItem.shows.ToString() == "")
                     {
                        dataRow["shows"] = "0";
                     }
                     else
                     {
-                        dataRow["shows"] = youItem.shows.ToString();
+                        dataRow["shows"] = wordItem.shows.ToString();
                     }
                         
 
-                    dataRow["showword"] = youItem.showword.ToString();
+                    dataRow["showword"] = wordItem.showword.ToString();
 
-                    if (youItem.bid.ToString() == "")
+                    if (wordItem.bid.ToString() == "")
                     {
-                        dataRow["bid"] = youItem.unitbid.ToString();
+                        dataRow["bid"] = wordItem.unitbid.ToString();
                     }
                     else
                     {
-                        dataRow["bid"] = youItem.bid.ToString();
+                        dataRow["bid"] = wordItem.bid.ToString();
                     }
                         
 
-                    dataRow["unitbid"] = youItem.unitbid.ToString();
+                    dataRow["unitbid"] = wordItem.unitbid.ToString();
 
-                    dataRow["wordid"] = youItem.wordid.ToString();
+                    dataRow["wordid"] = wordItem.wordid.ToString();
 
                     dataTable.Rows.Add(dataRow);
                 }
@@ -253,49 +248,49 @@ namespace Business
                 WordInfoDataLeveltwo wordInfoDataLeveltwo = JsonConvert.DeserializeObject<WordInfoDataLeveltwo>(wordInfoLevelone.data.ToString());
                 List<WordInfoListDataLevelthree> wordInfoListDataLevelthree = JsonConvert.DeserializeObject<List<WordInfoListDataLevelthree>>(wordInfoDataLeveltwo.listData.ToString());
 
-                foreach (WordInfoListDataLevelthree youItem in wordInfoListDataLevelthree)
+                foreach (WordInfoListDataLevelthree wordItem in wordInfoListDataLevelthree)
                 {
                     
                     DataRow dataRow = dataTable.NewRow();
 
-                    dataRow["wordstat"] = youItem.wordstat.ToString();
-                    dataRow["showqstat"] = youItem.showqstat.ToString();
+                    dataRow["wordstat"] = wordItem.wordstat.ToString();
+                    dataRow["showqstat"] = wordItem.showqstat.ToString();
 
-                    dataRow["paysum"] = youItem.paysum.ToString();
+                    dataRow["paysum"] = wordItem.paysum.ToString();
 
-                    dataRow["unitid"] = youItem.unitid.ToString();
+                    dataRow["unitid"] = wordItem.unitid.ToString();
 
-                    dataRow["planid"] = youItem.planid.ToString();
+                    dataRow["planid"] = wordItem.planid.ToString();
 
-                    dataRow["winfoid"] = youItem.winfoid.ToString();
+                    dataRow["winfoid"] = wordItem.winfoid.ToString();
 
-                    dataRow["clks"] = youItem.clks.ToString();
+                    dataRow["clks"] = wordItem.clks.ToString();
 
-                    if (youItem.shows.ToString() == "")
+                    if (wordItem.shows.ToString() == "")
                     {
                         dataRow["shows"] = "0";
                     }
                     else
                     {
-                        dataRow["shows"] = youItem.shows.ToString();
+                        dataRow["shows"] = wordItem.shows.ToString();
                     }
 
 
-                    dataRow["showword"] = youItem.showword.ToString();
+                    dataRow["showword"] = wordItem.showword.ToString();
 
-                    if (youItem.bid.ToString() == "")
+                    if (wordItem.bid.ToString() == "")
                     {
-                        dataRow["bid"] = youItem.unitbid.ToString();
+                        dataRow["bid"] = wordItem.unitbid.ToString();
                     }
                     else
                     {
-                        dataRow["bid"] = youItem.bid.ToString();
+                        dataRow["bid"] = wordItem.bid.ToString();
                     }
 
 
-                    dataRow["unitbid"] = youItem.unitbid.ToString();
+                    dataRow["unitbid"] = wordItem.unitbid.ToString();
 
-                    dataRow["wordid"] = youItem.wordid.ToString();
+                    dataRow["wordid"] = wordItem.wordid.ToString();
 
                     dataTable.Rows.Add(dataRow);
                 }
@@ -321,8 +316,7 @@ namespace Business
         {
 
 
-            ArrayList TempRecordInfo = new ArrayList();
-            TempRecordInfo = http.PostData(var.PostUserAcct(userid, token), var.Balance_url(), cookie);
+            ArrayList TempRecordInfo = http.PostData(var.PostUserAcct(userid, token), var.Balance_url(), cookie);
 
             string strJson = TempRecordInfo[1].ToString();
 
@@ -353,18 +347,17 @@ namespace Business
 
             foreach (Object item in planid)
             {
-                ArrayList TempRecordInfo = new ArrayList();
                 String strPlanUrl = var.PostSyncWordInfo(userid, token, item.ToString());
-                TempRecordInfo = http.PostData(strPlanUrl, var.SyncInfo(), cookie);
+                ArrayList TempRecordInfo = http.PostData(strPlanUrl, var.SyncInfo(), cookie);
                 string strJson = TempRecordInfo[1].ToString();
                 WordInfoLevelone wordInfoLevelone = JsonConvert.DeserializeObject<WordInfoLevelone>(strJson);
                 WordInfoDataLeveltwo wordInfoDataLeveltwo = JsonConvert.DeserializeObject<WordInfoDataLeveltwo>(wordInfoLevelone.data.ToString());
                 List<WordInfoListDataLevelthree> wordInfoListDataLevelthree = JsonConvert.DeserializeObject<List<WordInfoListDataLevelthree>>(wordInfoDataLeveltwo.listData.ToString());
-                foreach (WordInfoListDataLevelthree youItem in wordInfoListDataLevelthree)
+                foreach (WordInfoListDataLevelthree wordItem in wordInfoListDataLevelthree)
                 {
                     DataRow dataRow = dataTable.NewRow();
-                    dataRow["wordstat"] = youItem.wordstat.ToString();
-                    dataRow["winfoid"] = youItem.winfoid.ToString();
+                    dataRow["wordstat"] = wordItem.wordstat.ToString();
+                    dataRow["winfoid"] = wordItem.winfoid.ToString();
                     dataTable.Rows.Add(dataRow);
                 }
                 dataTable.AcceptChanges();
@@ -383,9 +376,7 @@ namespace Business
             dataTable.Columns.Add("folderid", typeof(String));
             dataTable.Columns.Add("foldername", typeof(String));
 
-            ArrayList TempRecordInfo = new ArrayList();
-
-            TempRecordInfo = http.PostData(var.PostMonitorID(userid, token), var.SyncMonitorID(), cookie);
+            ArrayList TempRecordInfo = http.PostData(var.PostMonitorID(userid, token), var.SyncMonitorID(), cookie);
 
             string strJson = TempRecordInfo[1].ToString();
 
@@ -431,9 +422,7 @@ namespace Business
             for (int i = 0; i < folderidList.Count; i++)
             {
                 string folderid = folderidList[i].ToString();
-                ArrayList TempRecordInfo = new ArrayList();
-
-                TempRecordInfo = http.PostData(var.PostMonitorItem(userid, token,folderid), var.SyncMonitorItem(), cookie);
+                ArrayList TempRecordInfo = http.PostData(var.PostMonitorItem(userid, token,folderid), var.SyncMonitorItem(), cookie);
 
                 string strJson = TempRecordInfo[1].ToString();
 
@@ -476,9 +465,7 @@ namespace Business
         {
             ArrayList TempInfo = new ArrayList();
 
-            ArrayList TempRecordInfo = new ArrayList();
-
-            TempRecordInfo = http.PostData(var.PostRequestKeyWord(userid, token, keyword), var.RequestKeyWord_url(), cookie);
+            ArrayList TempRecordInfo = http.PostData(var.PostRequestKeyWord(userid, token, keyword), var.RequestKeyWord_url(), cookie);
 
             string strJson = TempRecordInfo[1].ToString();
 

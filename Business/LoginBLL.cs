@@ -14,8 +14,8 @@ namespace Business
     {
         string userId;
         string domain_url = null;
-        private CookieContainer cc = new CookieContainer();
-        private CookieContainer rr = new CookieContainer();
+        private CookieContainer mainCookie = new CookieContainer();
+        private CookieContainer captchaCookie = new CookieContainer();
         private CookieContainer ff = new CookieContainer();
         private CookieContainer xx = new CookieContainer();
         HttpClass http = new HttpClass();
@@ -29,8 +29,8 @@ namespace Business
         public Stream Pic()
         {
         
-            ArrayList list = http.GetHtmlData(var.Main_url(),cc);
-            rr = (CookieContainer)list[0];
+            ArrayList list = http.GetHtmlData(var.Main_url(),mainCookie);
+            captchaCookie = (CookieContainer)list[0];
             GC.Collect();
             HttpWebRequest req1 = WebRequest.Create(var.Verification_url()) as HttpWebRequest;
             req1.Proxy = null;
@@ -42,18 +42,16 @@ namespace Business
             req1.Method = "GET";
             req1.KeepAlive = false;
             req1.ProtocolVersion = HttpVersion.Version10;
-            req1.CookieContainer = rr;
+            req1.CookieContainer = captchaCookie;
             HttpWebResponse respons1 = (HttpWebResponse)req1.GetResponse();
     
             if (respons1.StatusCode != System.Net.HttpStatusCode.OK)
             {
-                System.IO.Stream stream1=  respons1.GetResponseStream();
-                return stream1;
+                return respons1.GetResponseStream();
             }
             else
             {
-                System.IO.Stream stream1 = respons1.GetResponseStream();
-                return stream1;
+                return respons1.GetResponseStream();
             
             }
 

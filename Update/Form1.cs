@@ -78,7 +78,7 @@ namespace Update
         #endregion 
         private void app_UpdateFinish()
         {
-            PathURL = app.aaURL;
+            PathURL = app.DownloadPath;
             unCompressRAR("E:", PathURL, "Update_Intelligent.rar");
             MessageBox.Show ("更新完成，请重新启动程序！","Update",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
             openfile();//添加调用外部程序方法

@@ -15,7 +15,7 @@ namespace Update
         public event UpdateState UpdateFinish;
 
         /// <summary>The folder that receives Update_Intelligent.rar.</summary>
-        public string aaURL = Application.StartupPath;
+        public string DownloadPath = Application.StartupPath;
 
         string xmlUrl = ConfigurationManager.AppSettings["XMLURL"];
         string softName;
@@ -49,7 +49,7 @@ namespace Update
             }
         }
 
-        /// <summary>Downloads the archive the list names into aaURL, then raises UpdateFinish.</summary>
+        /// <summary>Downloads the archive the list names into DownloadPath, then raises UpdateFinish.</summary>
         public void Update()
         {
             if (downLoad == null)
@@ -58,7 +58,7 @@ namespace Update
             }
             using (WebClient wc = new WebClient())
             {
-                wc.DownloadFile(downLoad, System.IO.Path.Combine(aaURL, "Update_Intelligent.rar"));
+                wc.DownloadFile(downLoad, System.IO.Path.Combine(DownloadPath, "Update_Intelligent.rar"));
             }
             if (UpdateFinish != null)
             {

@@ -30,7 +30,7 @@ namespace Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            SoftUpdate app = new SoftUpdate { aaURL = folder };
+            SoftUpdate app = new SoftUpdate { DownloadPath = folder };
             bool finished = false;
             app.UpdateFinish += delegate { finished = File.Exists(Path.Combine(folder, "Update_Intelligent.rar")); };
             app.Update();
